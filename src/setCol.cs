@@ -14,7 +14,7 @@ public class setCol : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Once enabled, the collider is never disabled again by this script.
-		if(Constants.Air)
+		if(Constants.IsAirMode)
 		{
 			col.enabled=true;
 		}

@@ -1,0 +1,318 @@
+// One test a job of shared/jobs.md, through the example's scenes and commands, then the rules that the jobs rest on.
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class JobTests
+{
+	// Each test starts as a new run of the game would.
+	public JobTests()
+	{
+		PlayerPrefs.DeleteAll();
+		Time.timeScale = 1;
+		AudioListener.volume = 1;
+		AudioListener.pause = false;
+		checking.chck = false;
+		bullet.chckr = false;
+		targetBullet.Checked = false;
+	}
+
+	static void Play(string commands)
+	{
+		foreach (string line in commands.Split('\n'))
+			Program.Command(line.Trim());
+	}
+
+	static GameObject Find(string name) => Program.Find(name);
+	static T Get<T>(string name) => Find(name).GetComponent<T>();
+	static bool Active(string name) => Find(name).activeSelf;
+	static string Count => Get<Text>("txt").text;
+
+	// A level with the bus far from the traffic, so that nothing is shot unless a test does it.
+	static void QuietLevel() => Play("load 2\nput bus 0 0 -1000\nwait 0.02");
+
+	[Fact]
+	public void J1_LevelSelect()
+	{
+		AudioListener.volume = 0;
+		Play("load 1\nwait 0.02");
+		Assert.False(Get<Button>("level2_button").interactable);
+		Assert.Equal(new[] { 1, 1, 1 }, new[] { PlayerPrefs.GetInt("Level"), PlayerPrefs.GetInt("sounds_enabled"), PlayerPrefs.GetInt("HeliSound") });
+		Assert.Equal(1, AudioListener.volume);
+		Play("pref Level 4\nwait 0.02");
+		Assert.True(Get<Button>("level4_button").interactable);
+		Assert.False(Get<Button>("level5_button").interactable);
+		Play("click player2.SetLevel");
+		Assert.Equal(5, PlayerPrefs.GetInt("Level"));
+		Assert.Equal(5, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void J2_MenuScroll()
+	{
+		Play("load 0\nwait 0.02\npress scroll_down\nwait 0.1");
+		Assert.Equal(0.3f, Get<ScrollRect>("scroll").horizontalNormalizedPosition, 3);
+		Assert.True(Get<AudioSource>("scroll_down").isPlaying);
+		Play("release\nwait 0.1\npress scroll_up\nwait 0.1");
+		Assert.Equal(0.5f, Get<ScrollRect>("scroll").horizontalNormalizedPosition, 3);
+		Assert.True(Get<AudioSource>("scroll_up").isPlaying);
+	}
+
+	[Fact]
+	public void J3_SoundSetting()
+	{
+		Play("pref Level 1\npref Sound off\nload 0\nwait 0.02");
+		Assert.Equal(0, AudioListener.volume);
+		Assert.True(AudioListener.pause);
+		Play("pref Sound on\nload 0\nwait 0.02");
+		Assert.Equal(1, AudioListener.volume);
+		Assert.False(AudioListener.pause);
+	}
+
+	[Fact]
+	public void J4_RoadAndAirMode()
+	{
+		QuietLevel();
+		Play("put bus 100 0 0\nwait 0.02");
+		Assert.True(Constants.IsAirMode);
+		Assert.True(Get<Animator>("bus").GetBool("isAir"));
+		Assert.Equal(new[] { true, false, false, false, true, true, false }, new[] { Active("btn_air_on"), Active("btn_air_off"), Active("car_left"),
+			Active("steer"), Active("bus_up"), Active("flyCamera"), Active("ground_cam") });
+		Assert.False(Get<Rigidbody>("bus").useGravity);
+		Assert.True(Get<EngineScript>("bus").enabled);
+		RCCCarControllerV2 rcc = Get<RCCCarControllerV2>("bus");
+		Assert.False(rcc.enabled || rcc.engineSoundOn.enabled);
+		Assert.Equal(0, rcc.gasInput);
+		Assert.True(Active("flying_controls_tutorial"));
+		Assert.False(Active("air"));
+		Play("wait 0.02");
+		Assert.True(Get<Collider>("setCol_collider").enabled);
+
+		Play("click Canvas_main.switch_mode");
+		Assert.False(Constants.IsAirMode || Get<Animator>("bus").GetBool("isAir") || Active("btn_air_on"));
+		Assert.True(Active("flyCamera"));
+		Play("wait 2.1");
+		Assert.Equal(new[] { false, true, true, false }, new[] { Active("flyCamera"), Active("ground_cam"), Active("steer"), Active("bus_up") });
+		Assert.True(Get<Rigidbody>("bus").useGravity && rcc.enabled);
+		Assert.False(Get<EngineScript>("bus").enabled);
+	}
+
+	[Fact]
+	public void J5_PauseAndResume()
+	{
+		QuietLevel();
+		Play("key Escape\nwait 0.02");
+		Assert.Equal(0.01f, Time.timeScale);
+		Assert.Equal(0, AudioListener.volume);
+		Assert.True(Active("pause_menu"));
+		Assert.False(Active("steer"));
+		Play("click Canvas_main.btn_Resume");
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(1, AudioListener.volume);
+		Assert.Equal(new[] { false, true, true, true, true }, new[] { Active("pause_menu"), Active("pause"), Active("btn_air_on"), Active("btn_air_off"), Active("steer") });
+		Play("click Canvas_main.btn_Pause");
+		Assert.Equal(0.01f, Time.timeScale);
+		Assert.Equal(new[] { true, false, false }, new[] { Active("pause_menu"), Active("pause"), Active("btn_air_off") });
+	}
+
+	[Fact]
+	public void J6_LevelNavigation()
+	{
+		Play("load 5");
+		checking.no_of_shoot = 2;
+		TrafficRaycaster.cam_ray = true;
+		Time.timeScale = 0.01f;
+		Play("click Canvas_main.Restart_level");
+		Assert.Equal(0, checking.no_of_shoot);
+		Assert.False(TrafficRaycaster.cam_ray);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(5, Application.loadedLevel);
+		Play("click Canvas_main.Next_level");
+		Assert.Equal(6, Application.loadedLevel);
+		Time.timeScale = 0.01f;
+		Play("click Canvas_main.Home_level");
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
+		Play("load 5\nclick Canvas_main.skip_btn");
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void J7_AutoAimMissile()
+	{
+		Play("load 2\nwait 0.6");
+		GameObject car = Find("TrafficCar2");
+		Assert.True(car.transform.GetChild(1).gameObject.activeSelf);
+		Assert.Equal(RigidbodyConstraints.FreezeAll, car.GetComponent<Rigidbody>().constraints);
+		Assert.True(Find("bus").transform.position.z >= 3);
+		Assert.True(Active("Missile"));
+		Assert.False(Get<EngineScript>("bus").enabled);
+		// Away from the traffic, so that no later pick takes the place of this one.
+		Play("put bus 0 0 -1000\nwait 3");
+		Assert.False(car.activeSelf);
+		Assert.Equal("1", Count);
+		Assert.False(Active("Missile"));
+		Assert.Equal(Vector3.zero, Find("Missile").transform.localPosition);
+		Assert.True(Get<EngineScript>("bus").enabled);
+	}
+
+	[Fact]
+	public void J8_MissileHitsTraffic()
+	{
+		QuietLevel();
+		Play("put TrafficCar9 50 0 0\nput Missile 50 0 0\nput target_car 60 0 0\nput Missile2 60 0 0\nwait 0.02");
+		foreach (string name in new[] { "TrafficCar9", "target_car" })
+		{
+			GameObject car = Find(name);
+			Assert.Equal(RigidbodyConstraints.FreezeAll, car.GetComponent<Rigidbody>().constraints);
+			Assert.False(car.GetComponent<move>().enabled);
+			Assert.True(car.transform.GetChild(1).gameObject.activeSelf);
+		}
+		Assert.False(Active("Missile") || Active("Missile2"));
+		Play("wait 3.02");
+		Assert.False(Active("TrafficCar9") || Active("target_car"));
+		Assert.Equal("1", Count);
+	}
+
+	[Fact]
+	public void J9_TargetStruck()
+	{
+		QuietLevel();
+		Play("put Missile 30 0 60\nput Missile2 -30 0 60\nwait 0.02");
+		foreach (string name in new[] { "Target", "Target2" })
+		{
+			Assert.True(Get<AudioSource>(name).enabled);
+			Assert.True(Find(name).transform.GetChild(1).gameObject.activeSelf);
+		}
+		Assert.False(Active("Missile") || Active("Missile2"));
+		Play("wait 3.02");
+		Assert.False(Active("Target") || Active("Target2"));
+		Assert.True(Active("hit_txt"));
+		Assert.Equal("1", Count);
+	}
+
+	[Fact]
+	public void J10_HitCountAndWin()
+	{
+		Play("load 2\nwait 3.6");
+		Assert.Equal("1", Count);
+		Assert.False(Active("win_panel"));
+		Play("wait 1.5");
+		Assert.Equal("3", Count);
+		Assert.True(Active("win_panel"));
+		Assert.False(Get<WeaponLauncher>("weapon").Seeker || Get<WeaponLauncher>("weapon").ShowCrosshair);
+		Assert.False(Active("pause") || Active("btn_fire") || Active("btn_fireno") || Active("steer"));
+		Assert.Equal(0.01f, Time.timeScale);
+		Assert.Equal(0, AudioListener.volume);
+	}
+
+	[Fact]
+	public void J11_TimeLimit()
+	{
+		QuietLevel();
+		Play("wait 1");
+		Assert.Equal("89sec", Get<Text>("time").text);
+		Play("wait 89");
+		Assert.True(Active("panelfail"));
+		Assert.False(Active("time") || Active("pause") || Active("btn_fire") || Active("btn_fireno") || Active("steer"));
+		Assert.False(Get<RCCCarControllerV2>("bus").enabled);
+		Assert.Equal(RigidbodyConstraints.FreezeAll, Get<Rigidbody>("bus").constraints);
+	}
+
+	[Fact]
+	public void J12_Water()
+	{
+		QuietLevel();
+		Play("put bus -100 0 0\nwait 0.02");
+		Assert.True(water.fail);
+		Assert.False(Active("pause") || Active("btn_fire") || Active("btn_fireno") || Active("steer"));
+		Assert.False(Get<RCCCarCamera>("ground_cam").enabled || Get<smoothchase>("flyCamera").enabled);
+		Assert.False(Active("panelfail"));
+		Play("wait 0.1");
+		Assert.True(Active("panelfail"));
+	}
+
+	[Fact]
+	public void J13_FinalCrash()
+	{
+		QuietLevel();
+		Play("click bus.enable_introCam\nclick Canvas_main.switch_mode\nput bus 100 0 100\nwait 0.02");
+		Assert.True(Active("inro_cam"));
+		Assert.Equal(Vector3.zero, Get<Rigidbody>("bus").velocity);
+		Assert.True(Active("blast") && Active("canv"));
+		Assert.False(Active("pause") || Active("steer") || Get<AudioSource>("flySound").enabled);
+		Assert.Equal(1, Time.timeScale);
+		Play("wait 0.4");
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(0, AudioListener.volume);
+	}
+
+	[Fact]
+	public void J14_Destination()
+	{
+		QuietLevel();
+		Play("put bus 300 0 -10\nwait 0.02");
+		Assert.False(Get<EngineScript>("bus").enabled);
+		Assert.True(Get<Rigidbody>("bus").isKinematic);
+		Assert.Equal(-10 + 6 * 0.02f, Find("bus").transform.position.z, 3);
+		Play("wait 4.5");
+		Assert.Equal(new[] { false, false, true, true }, new[] { Active("ground_cam"), Active("flyCamera"), Active("camera_destination"), Active("army2") });
+		Assert.Equal(1, Get<AudioSource>("destination").volume);
+		Play("wait 4");
+		Assert.Equal(0, Get<AudioSource>("destination").volume);
+		Vector3 stopped = Find("bus").transform.position;
+		Play("wait 1");
+		Assert.Equal(stopped, Find("bus").transform.position);
+	}
+
+	[Fact]
+	public void J15_TrafficAndScenery()
+	{
+		QuietLevel();
+		Play("put TrafficCar11 0 0 397\nwait 0.02");
+		Assert.Equal(1, Get<RCCUIController>("bus").input);
+		Assert.False(Active("can"));
+		Assert.Equal(-1, Find("TrafficCar11").transform.forward.z, 3);
+		float z = Find("TrafficCar11").transform.position.z;
+		Play("wait 1");
+		Assert.Equal(z - 5, Find("TrafficCar11").transform.position.z, 2);
+		Play("put SportyGirl -200 0 0\nwait 0.02");
+		Transform girl = Find("SportyGirl").transform;
+		Assert.Equal(-1, girl.forward.x, 3);
+		Assert.Equal(0.02f, girl.position.z, 3);
+	}
+
+	[Fact]
+	public void J16_BlastLight()
+	{
+		QuietLevel();
+		Find("blast").SetActive(true);
+		Play("wait 0.5");
+		Assert.Equal(0.5f, Get<Light>("blast").intensity, 2);
+		Play("wait 1");
+		Assert.Equal(0, Get<Light>("blast").intensity);
+		Play("wait 0.6");
+		Assert.Null(Find("blast"));
+	}
+
+	[Fact]
+	public void J17_FireButtonAndFlags()
+	{
+		QuietLevel();
+		Play("click raycasting.btn_fire\nclick shoot.btn_fire\nwait 0.02");
+		Assert.Equal(1019.1f, Get<raycasting>("raycasting").dist, 2);
+		Assert.False(Get<raycasting>("raycasting").btn_pressed);
+		Assert.True(shoot.btn_pressed);
+		StringWriter output = new StringWriter();
+		TextWriter console = System.Console.Out;
+		System.Console.SetOut(output);
+		checker.chckr = true;
+		Play("wait 0.02");
+		checker.chckr = false;
+		System.Console.SetOut(console);
+		Assert.Contains("calling checking", output.ToString());
+	}
+}
