@@ -76,6 +76,7 @@ public class JobTests
 	public void J4_RoadAndAirMode()
 	{
 		QuietLevel();
+		Assert.False(Get<Collider>("setCol_collider").enabled);
 		Play("put bus 100 0 0\nwait 0.02");
 		Assert.True(Constants.IsAirMode);
 		Assert.True(Get<Animator>("bus").GetBool("isAir"));
@@ -314,5 +315,87 @@ public class JobTests
 		checker.chckr = false;
 		System.Console.SetOut(console);
 		Assert.Contains("calling checking", output.ToString());
+	}
+
+	// The rules that the jobs rest on.
+
+	[Fact]
+	public void HitCountRules()
+	{
+		// A second hit within three seconds of the first counts nothing, whichever of collide and bullet comes first.
+		QuietLevel();
+		Play("put Missile2 30 0 60\nwait 1\nput TrafficCar9 50 0 0\nput Missile 50 0 0\nwait 3.1");
+		Assert.False(Active("TrafficCar9"));
+		Assert.True(Active("hit_txt"));
+		Assert.Equal("1", Count);
+		QuietLevel();
+		Play("put TrafficCar9 50 0 0\nput Missile 50 0 0\nwait 1\nput Missile2 30 0 60\nwait 3.1");
+		Assert.False(Active("Target"));
+		Assert.False(Active("hit_txt"));
+		Assert.Equal("1", Count);
+		// targetBullet counts the car named target_car alone.
+		QuietLevel();
+		Play("put TrafficCar9 50 0 0\nput Missile2 50 0 0\nwait 3.1");
+		Assert.False(Active("TrafficCar9"));
+		Assert.Equal("", Count);
+	}
+
+	[Fact]
+	public void LevelSelectStopsAt15()
+	{
+		Play("pref Level 15\nload 0\nclick player2.SetLevel");
+		Assert.Equal(15, PlayerPrefs.GetInt("Level"));
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void VolumeSetterLeavesOtherValues()
+	{
+		AudioListener.volume = 0.5f;
+		AudioListener.pause = true;
+		Play("pref Level 1\npref Sound maybe\nload 0\nwait 0.02");
+		Assert.Equal(0.5f, AudioListener.volume);
+		Assert.True(AudioListener.pause);
+	}
+
+	[Fact]
+	public void TimerDoesNotFailAfterWinOrWater()
+	{
+		QuietLevel();
+		checking.win = true;
+		Play("wait 90");
+		Assert.False(timer.time_up || Active("panelfail") || Active("time"));
+		Assert.True(Get<RCCCarControllerV2>("bus").enabled);
+		QuietLevel();
+		Play("put bus -100 0 0\nwait 0.02\nput bus 0 0 -1000\nwait 90");
+		Assert.False(timer.time_up || Active("time"));
+		Assert.True(Get<RCCCarControllerV2>("bus").enabled);
+	}
+
+	[Fact]
+	public void RoadAndAirModeBranches()
+	{
+		// In road mode the final crash does nothing.
+		QuietLevel();
+		Play("put bus 100 0 100\nwait 0.5");
+		Assert.False(Active("blast") || Active("canv"));
+		Assert.Equal(1, Time.timeScale);
+		// In air mode, resuming leaves the steering hidden.
+		QuietLevel();
+		Play("click Canvas_main.switch_mode\nclick Canvas_main.btn_Pause\nclick Canvas_main.btn_Resume");
+		Assert.False(Active("steer"));
+		Assert.True(Active("pause"));
+	}
+
+	[Fact]
+	public void AutoPilotWaitsDelayTime()
+	{
+		Play("load 2\nwait 0.4");
+		Assert.Equal(0, Find("bus").transform.position.z);
+		Play("wait 0.2");
+		float z = Find("bus").transform.position.z;
+		Assert.True(z > 0);
+		Play("wait 0.3");
+		Assert.Equal(z, Find("bus").transform.position.z);
 	}
 }
