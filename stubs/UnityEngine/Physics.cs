@@ -75,7 +75,7 @@ namespace UnityEngine
 		// Moves the bodies by their velocity, then sends the contact messages of the pairs that start to overlap.
 		internal static void Step(float dt)
 		{
-			foreach (Rigidbody rb in Host.Live().SelectMany(o => o.components.OfType<Rigidbody>()).ToList())
+			foreach (Rigidbody rb in Host.Live().SelectMany(o => o.components.OfType<Rigidbody>()))
 			{
 				if (rb.isKinematic)
 					continue;
