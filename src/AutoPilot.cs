@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 
 /// <summary>
@@ -21,10 +22,9 @@ public class AutoPilot : MonoBehaviour
 	public TrafficRaycaster cam;
 	float counter;
 	/// <summary>
-	/// The hit vehicle that disable will switch off 3 seconds later. A later hit overwrites it
-	/// before that call runs.
+	/// The hit vehicles that disable will switch off 3 seconds later, first hit first.
 	/// </summary>
-	internal GameObject temp;
+	internal Queue<GameObject> temp = new Queue<GameObject>();
 
 	void Start ()
 	{
@@ -73,9 +73,7 @@ public class AutoPilot : MonoBehaviour
 			// afterwards so one pick causes only one shot.
 			if (TrafficRaycaster.cam_ray == true) {
 
-				// The missile must already be active for a camera pick to fire. Otherwise the pick
-				// is dropped when the flag is cleared below.
-				if (cam.col.activeSelf && Missile.activeSelf) {
+				if (cam.col.activeSelf) {
 					
 					Missile.SetActive (true);	//calling method setactive 
 
@@ -106,13 +104,12 @@ public class AutoPilot : MonoBehaviour
 						// children GetChild throws.
 						cam.col.transform.GetChild (1).gameObject.SetActive (true);	//calling smoke gameobject acivating
 
-						temp = cam.col;
+						temp.Enqueue (cam.col);
 
 						Invoke ("disable", 3f);
 
 					} else {
-						// An untagged pick still schedules disable, which hides whatever temp
-						// holds from an earlier hit.
+						// TrafficRaycaster picks tagged vehicles alone, so this is not reached.
 						Invoke ("disable", 3f);
 					}
 				
@@ -135,7 +132,7 @@ public class AutoPilot : MonoBehaviour
 					car.transform.LookAt (act.collider.transform);
 					car.transform.position = Vector3.MoveTowards (car.transform.position, act.collider.transform.position, 3f);
 					Missile.transform.LookAt (act.collider.transform);
-					Missile.transform.position += act.point * speed * Time.deltaTime;
+					Missile.transform.position += Missile.transform.forward * speed * Time.deltaTime;
 
 					// The childCount check keeps GetChild(1) from throwing on colliders with no
 					// smoke child. The side branches below do not make this check.
@@ -145,11 +142,11 @@ public class AutoPilot : MonoBehaviour
 						act.collider.GetComponent<Rigidbody> ().velocity = Vector3.zero;//nullifying the velocity
 						act.collider.GetComponent<Rigidbody> ().velocity -= new Vector3 (0, 0, -100);
 						act.collider.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;//for removing the motion object
-						temp = act.collider.gameObject;
+						temp.Enqueue (act.collider.gameObject);
+						Invoke ("disable", 3f);
 					}
 
 					print ("new raycast");
-					Invoke ("disable", 3f);
 					Invoke ("do_it", 3f);
 				}
 				else if (Physics.Raycast (ray_left, out hit, 100f)) {
@@ -161,7 +158,7 @@ public class AutoPilot : MonoBehaviour
 						car.transform.LookAt (hit.collider.transform);
 						car.transform.position = Vector3.MoveTowards (car.transform.position, hit.collider.transform.position, 3f);
 						Missile.transform.LookAt (hit.collider.transform);
-						Missile.transform.position += hit.point * speed * Time.deltaTime;
+						Missile.transform.position += Missile.transform.forward * speed * Time.deltaTime;
 
 						// The side branches set temp even when the hit object is inactive, so
 						// disable will still hide it.
@@ -172,7 +169,7 @@ public class AutoPilot : MonoBehaviour
 							hit.collider.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;//for removing the motion object
 						}
 
-						temp = hit.collider.gameObject;
+						temp.Enqueue (hit.collider.gameObject);
 						print ("new raycast");
 						Invoke ("disable", 3f);
 						Invoke ("do_it", 3f);
@@ -187,7 +184,7 @@ public class AutoPilot : MonoBehaviour
 						car.transform.LookAt (act_r.collider.transform);
 						car.transform.position = Vector3.MoveTowards (car.transform.position, act_r.collider.transform.position, 3f);
 						Missile.transform.LookAt (act_r.collider.transform);
-						Missile.transform.position += act_r.point * speed * Time.deltaTime;
+						Missile.transform.position += Missile.transform.forward * speed * Time.deltaTime;
 
 						if (act_r.collider.gameObject.activeSelf) {
 							act_r.collider.transform.GetChild (1).gameObject.SetActive (true);	//calling smoke gameobject acivating
@@ -196,7 +193,7 @@ public class AutoPilot : MonoBehaviour
 							act_r.collider.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;//for removing the motion object
 						}
 
-						temp = act_r.collider.gameObject;
+						temp.Enqueue (act_r.collider.gameObject);
 						print ("new raycast");
 						Invoke ("disable", 3f);
 						Invoke ("do_it", 3f);
@@ -211,7 +208,7 @@ public class AutoPilot : MonoBehaviour
 						car.transform.LookAt (act_l.collider.transform);
 						car.transform.position = Vector3.MoveTowards (car.transform.position, act_l.collider.transform.position, 3f);
 						Missile.transform.LookAt (act_l.collider.transform);
-						Missile.transform.position += act_l.point * speed * Time.deltaTime;
+						Missile.transform.position += Missile.transform.forward * speed * Time.deltaTime;
 
 						if (act_l.collider.gameObject.activeSelf) {
 							act_l.collider.transform.GetChild (1).gameObject.SetActive (true);	//calling smoke gameobject acivating
@@ -220,7 +217,7 @@ public class AutoPilot : MonoBehaviour
 							act_l.collider.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;//for removing the motion object
 						}
 
-						temp = act_l.collider.gameObject;
+						temp.Enqueue (act_l.collider.gameObject);
 						print ("new raycast");
 						Invoke ("disable", 3f);
 						Invoke ("do_it", 3f);
@@ -477,14 +474,12 @@ public class AutoPilot : MonoBehaviour
 		car.GetComponent<EngineScript> ().enabled = true;
 		Missile.SetActive (false);
 		Missile.transform.localPosition = new Vector3 (0, 0, 0);
-		// All four components are zero here, which is not the identity rotation (0,0,0,1).
-		Missile.transform.localRotation = new Quaternion (0, 0, 0, 0);
+		Missile.transform.localRotation = Quaternion.identity;
 		print ("back to normal");
 	} 
 
 	/// <summary>
-	/// This hides the vehicle stored in temp. If no hit has stored a vehicle yet, temp is null and
-	/// the call throws.
+	/// This hides the first vehicle left in temp.
 	/// </summary>
 	public void disable (){
 		// checking.chck is set only while setCol.fire is false.
@@ -493,6 +488,6 @@ public class AutoPilot : MonoBehaviour
 		}
 
 		print("raycast finshes");
-		temp.SetActive(false);
+		temp.Dequeue().SetActive(false);
 	}
 }

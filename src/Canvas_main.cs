@@ -190,8 +190,8 @@ public class Canvas_main : MonoBehaviour
 		AdsManager.Instance.Nativealargedestroy();
 		AdsManager.Instance.NativeaSmalldestroy();
 		btn_pause.SetActive(true);
-        btn_air_on.SetActive(true);
-        btn_air_off.SetActive(true);
+        btn_air_on.SetActive(Constants.IsAirMode);
+        btn_air_off.SetActive(!Constants.IsAirMode);
         AudioListener.volume = 1;
         Time.timeScale = 1;
         pause_menu.SetActive(false);

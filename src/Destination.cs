@@ -35,7 +35,7 @@ public class Destination : MonoBehaviour
                 rec.enabled = false;
                 v2 = truck.transform.position;
                 v3 = aimObject.transform.position;
-                truck.transform.rotation = new Quaternion(0, 0, 0, 0);
+                truck.transform.rotation = Quaternion.identity;
                 truck.GetComponent<Rigidbody>().useGravity = true;
                 // Kinematic, so the positions set by MoveTowards are not disturbed by physics. At
                 // speed 6 the truck moves 6 units per second.

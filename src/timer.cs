@@ -27,9 +27,8 @@ public class timer : MonoBehaviour {
 		// one failure path shows ads.
 		if(checking.win==false && water.fail==false)
 		{
-			// This block runs every frame while time_no stays at or below zero, so ads and panel
-			// calls repeat each frame.
-			if (time_no <= 0) {
+			// time_up makes this block run once.
+			if (time_no <= 0 && time_up == false) {
 		         	AdsManager.Instance.HideBanner();
 				time_up=true;
 				pause.SetActive(false);

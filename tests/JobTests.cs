@@ -31,6 +31,17 @@ public class JobTests
 	static bool Active(string name) => Find(name).activeSelf;
 	static string Count => Get<Text>("txt").text;
 
+	// What the scripts print while the commands run.
+	static string Printed(string commands)
+	{
+		StringWriter output = new StringWriter();
+		TextWriter console = System.Console.Out;
+		System.Console.SetOut(output);
+		Play(commands);
+		System.Console.SetOut(console);
+		return output.ToString();
+	}
+
 	// A level with the bus far from the traffic, so that nothing is shot unless a test does it.
 	static void QuietLevel() => Play("load 2\nput bus 0 0 -1000\nwait 0.02");
 
@@ -113,7 +124,7 @@ public class JobTests
 		Play("click Canvas_main.btn_Resume");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, AudioListener.volume);
-		Assert.Equal(new[] { false, true, true, true, true }, new[] { Active("pause_menu"), Active("pause"), Active("btn_air_on"), Active("btn_air_off"), Active("steer") });
+		Assert.Equal(new[] { false, true, false, true, true }, new[] { Active("pause_menu"), Active("pause"), Active("btn_air_on"), Active("btn_air_off"), Active("steer") });
 		Play("click Canvas_main.btn_Pause");
 		Assert.Equal(0.01f, Time.timeScale);
 		Assert.Equal(new[] { true, false, false }, new[] { Active("pause_menu"), Active("pause"), Active("btn_air_off") });
@@ -158,6 +169,14 @@ public class JobTests
 		Assert.False(Active("Missile"));
 		Assert.Equal(Vector3.zero, Find("Missile").transform.localPosition);
 		Assert.True(Get<EngineScript>("bus").enabled);
+		// A pick while the missile is hidden is shot; two cars shot within 3 seconds are each hidden, the first first.
+		Play("load 2\nput bus 0 0 -1000\nput TrafficCar9 0 0 -990\nclick AutoPilot.do_it\nwait 0.56");
+		Assert.True(Find("TrafficCar9").transform.GetChild(1).gameObject.activeSelf);
+		Play("put TrafficCar9 500 0 500\nput TrafficCar10 0 0 -985\nwait 3");
+		Assert.False(Active("TrafficCar9"));
+		Assert.True(Active("TrafficCar10"));
+		Play("wait 0.5");
+		Assert.False(Active("TrafficCar10"));
 	}
 
 	[Fact]
@@ -221,6 +240,8 @@ public class JobTests
 		Assert.False(Active("time") || Active("pause") || Active("btn_fire") || Active("btn_fireno") || Active("steer"));
 		Assert.False(Get<RCCCarControllerV2>("bus").enabled);
 		Assert.Equal(RigidbodyConstraints.FreezeAll, Get<Rigidbody>("bus").constraints);
+		// The fail and its ads come once.
+		Assert.DoesNotContain("ShowInterstitial", Printed("wait 1"));
 	}
 
 	[Fact]
@@ -307,14 +328,10 @@ public class JobTests
 		Assert.Equal(1019.1f, Get<raycasting>("raycasting").dist, 2);
 		Assert.False(Get<raycasting>("raycasting").btn_pressed);
 		Assert.True(shoot.btn_pressed);
-		StringWriter output = new StringWriter();
-		TextWriter console = System.Console.Out;
-		System.Console.SetOut(output);
 		checker.chckr = true;
-		Play("wait 0.02");
+		string printed = Printed("wait 0.02");
 		checker.chckr = false;
-		System.Console.SetOut(console);
-		Assert.Contains("calling checking", output.ToString());
+		Assert.Contains("calling checking", printed);
 	}
 
 	// The rules that the jobs rest on.
@@ -383,8 +400,8 @@ public class JobTests
 		// In air mode, resuming leaves the steering hidden.
 		QuietLevel();
 		Play("click Canvas_main.switch_mode\nclick Canvas_main.btn_Pause\nclick Canvas_main.btn_Resume");
-		Assert.False(Active("steer"));
-		Assert.True(Active("pause"));
+		Assert.False(Active("steer") || Active("btn_air_off"));
+		Assert.True(Active("pause") && Active("btn_air_on"));
 	}
 
 	[Fact]
