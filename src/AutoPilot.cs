@@ -24,7 +24,7 @@ public class AutoPilot : MonoBehaviour
 	/// <summary>
 	/// The hit vehicles that disable will switch off 3 seconds later, first hit first.
 	/// </summary>
-	internal Queue<GameObject> temp = new Queue<GameObject>();
+	internal Queue<GameObject> hit_vehicles = new Queue<GameObject>();
 
 	void Start ()
 	{
@@ -104,7 +104,7 @@ public class AutoPilot : MonoBehaviour
 						// children GetChild throws.
 						cam.col.transform.GetChild (1).gameObject.SetActive (true);	//calling smoke gameobject acivating
 
-						temp.Enqueue (cam.col);
+						hit_vehicles.Enqueue (cam.col);
 
 						Invoke ("disable", 3f);
 
@@ -142,7 +142,7 @@ public class AutoPilot : MonoBehaviour
 						act.collider.GetComponent<Rigidbody> ().velocity = Vector3.zero;//nullifying the velocity
 						act.collider.GetComponent<Rigidbody> ().velocity -= new Vector3 (0, 0, -100);
 						act.collider.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;//for removing the motion object
-						temp.Enqueue (act.collider.gameObject);
+						hit_vehicles.Enqueue (act.collider.gameObject);
 						Invoke ("disable", 3f);
 					}
 
@@ -160,7 +160,7 @@ public class AutoPilot : MonoBehaviour
 						Missile.transform.LookAt (hit.collider.transform);
 						Missile.transform.position += Missile.transform.forward * speed * Time.deltaTime;
 
-						// The side branches set temp even when the hit object is inactive, so
+						// The side branches queue the hit object even when it is inactive, so
 						// disable will still hide it.
 						if (hit.collider.gameObject.activeSelf) {
 							hit.collider.transform.GetChild (1).gameObject.SetActive (true);	//calling smoke gameobject acivating
@@ -169,7 +169,7 @@ public class AutoPilot : MonoBehaviour
 							hit.collider.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;//for removing the motion object
 						}
 
-						temp.Enqueue (hit.collider.gameObject);
+						hit_vehicles.Enqueue (hit.collider.gameObject);
 						print ("new raycast");
 						Invoke ("disable", 3f);
 						Invoke ("do_it", 3f);
@@ -193,7 +193,7 @@ public class AutoPilot : MonoBehaviour
 							act_r.collider.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;//for removing the motion object
 						}
 
-						temp.Enqueue (act_r.collider.gameObject);
+						hit_vehicles.Enqueue (act_r.collider.gameObject);
 						print ("new raycast");
 						Invoke ("disable", 3f);
 						Invoke ("do_it", 3f);
@@ -217,7 +217,7 @@ public class AutoPilot : MonoBehaviour
 							act_l.collider.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;//for removing the motion object
 						}
 
-						temp.Enqueue (act_l.collider.gameObject);
+						hit_vehicles.Enqueue (act_l.collider.gameObject);
 						print ("new raycast");
 						Invoke ("disable", 3f);
 						Invoke ("do_it", 3f);
@@ -479,7 +479,7 @@ public class AutoPilot : MonoBehaviour
 	} 
 
 	/// <summary>
-	/// This hides the first vehicle left in temp.
+	/// This hides the first vehicle left in hit_vehicles.
 	/// </summary>
 	public void disable (){
 		// checking.chck is set only while setCol.fire is false.
@@ -488,6 +488,6 @@ public class AutoPilot : MonoBehaviour
 		}
 
 		print("raycast finshes");
-		temp.Dequeue().SetActive(false);
+		hit_vehicles.Dequeue().SetActive(false);
 	}
 }

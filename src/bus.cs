@@ -43,7 +43,7 @@ public class bus : MonoBehaviour {
 								btn_fireno.SetActive(false);
 								steer.SetActive(false);
 								AdsManager.Instance.ShowInterstitial ();
-								StartCoroutine (delal ());
+								StartCoroutine (stop_after_blast ());
 						}
 				}
 		}
@@ -51,7 +51,7 @@ public class bus : MonoBehaviour {
 		/// <summary>
 		/// The 0.4 s wait uses scaled time, so the blast and ad begin before audio and time stop.
 		/// </summary>
-		IEnumerator delal ()
+		IEnumerator stop_after_blast ()
 		{
 
 				yield return new WaitForSeconds (.4f);
