@@ -8,7 +8,6 @@ using UnityEngine;
 public class Destination : MonoBehaviour
 {
     public GameObject truck, aimObject;
-    private Vector3 v2, v3;
     public float dist, dist2;
     public GameObject camera_Orignal, camera_Orignal2, camera_destination;
     public RCCCarControllerV2 rcc_obj;
@@ -33,15 +32,13 @@ public class Destination : MonoBehaviour
             if (dist < 30)
             {
                 rec.enabled = false;
-                v2 = truck.transform.position;
-                v3 = aimObject.transform.position;
                 truck.transform.rotation = Quaternion.identity;
                 truck.GetComponent<Rigidbody>().useGravity = true;
                 // Kinematic, so the positions set by MoveTowards are not disturbed by physics. At
                 // speed 6 the truck moves 6 units per second.
                 truck.GetComponent<Rigidbody>().isKinematic = true;
 
-                truck.transform.position = Vector3.MoveTowards(v2, v3, speed * Time.deltaTime);
+                truck.transform.position = Vector3.MoveTowards(truck.transform.position, aimObject.transform.position, speed * Time.deltaTime);
                 dist2 = Vector3.Distance(truck.transform.position, aimObject.transform.position);
                 if (dist2 < 5)
                 {
