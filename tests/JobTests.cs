@@ -46,7 +46,7 @@ public class JobTests
 	static void QuietLevel() => Play("load 2\nput bus 0 0 -1000\nwait 0.02");
 
 	[Fact]
-	public void J1_LevelSelect()
+	public void LevelSelect()
 	{
 		AudioListener.volume = 0;
 		Play("load 1\nwait 0.02");
@@ -62,7 +62,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J2_MenuScroll()
+	public void MenuScroll()
 	{
 		Play("load 0\nwait 0.02\npress scroll_down\nwait 0.1");
 		Assert.Equal(0.3f, Get<ScrollRect>("scroll").horizontalNormalizedPosition, 3);
@@ -73,7 +73,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J3_SoundSetting()
+	public void SoundSetting()
 	{
 		Play("pref Level 1\npref Sound off\nload 0\nwait 0.02");
 		Assert.Equal(0, AudioListener.volume);
@@ -84,7 +84,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J4_RoadAndAirMode()
+	public void RoadAndAirMode()
 	{
 		QuietLevel();
 		Assert.False(Get<Collider>("setCol_collider").enabled);
@@ -113,7 +113,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J5_PauseAndResume()
+	public void PauseAndResume()
 	{
 		QuietLevel();
 		Play("key Escape\nwait 0.02");
@@ -131,7 +131,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J6_LevelNavigation()
+	public void LevelNavigation()
 	{
 		Play("load 5");
 		checking.no_of_shoot = 2;
@@ -153,7 +153,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J7_AutoAimMissile()
+	public void AutoAimMissile()
 	{
 		Play("load 2\nwait 0.6");
 		GameObject car = Find("TrafficCar2");
@@ -180,7 +180,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J8_MissileHitsTraffic()
+	public void MissileHitsTraffic()
 	{
 		QuietLevel();
 		Play("put TrafficCar9 50 0 0\nput Missile 50 0 0\nput target_car 60 0 0\nput Missile2 60 0 0\nwait 0.02");
@@ -198,7 +198,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J9_TargetStruck()
+	public void TargetStruck()
 	{
 		QuietLevel();
 		Play("put Missile 30 0 60\nput Missile2 -30 0 60\nwait 0.02");
@@ -215,7 +215,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J10_HitCountAndWin()
+	public void HitCountAndWin()
 	{
 		Play("load 2\nwait 3.6");
 		Assert.Equal("1", Count);
@@ -230,7 +230,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J11_TimeLimit()
+	public void TimeLimit()
 	{
 		QuietLevel();
 		Play("wait 1");
@@ -245,7 +245,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J12_Water()
+	public void FallInWater()
 	{
 		QuietLevel();
 		Play("put bus -100 0 0\nwait 0.02");
@@ -258,7 +258,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J13_FinalCrash()
+	public void FinalCrash()
 	{
 		QuietLevel();
 		Play("click bus.enable_introCam\nclick Canvas_main.switch_mode\nput bus 100 0 100\nwait 0.02");
@@ -273,7 +273,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J14_Destination()
+	public void ReachDestination()
 	{
 		QuietLevel();
 		Play("put bus 300 0 -10\nwait 0.02");
@@ -291,7 +291,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J15_TrafficAndScenery()
+	public void TrafficAndScenery()
 	{
 		QuietLevel();
 		Play("put TrafficCar11 0 0 397\nwait 0.02");
@@ -308,7 +308,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J16_BlastLight()
+	public void BlastLight()
 	{
 		QuietLevel();
 		Find("blast").SetActive(true);
@@ -321,7 +321,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J17_FireButtonAndFlags()
+	public void FireButtonAndFlags()
 	{
 		QuietLevel();
 		Play("click raycasting.btn_fire\nclick shoot.btn_fire\nwait 0.02");
